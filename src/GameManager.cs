@@ -30,6 +30,7 @@ public class GameManager : MonoBehaviour
     public void nextLevel()
     {
         Debug.Log("next lv");
+        SwitchScene(SceneManager.GetActiveScene().buildIndex + 1);
     }
 
     public void NewGame() {
