@@ -52,6 +52,7 @@ public static class Engine
             g.SendMessage("FixedUpdate");
             g.SendMessage("Update");
         }
+        sceneObjects.RemoveAll(g => g.destroyed);
     }
 
     static void Build(int index)

@@ -13,6 +13,7 @@ public class GameManager : MonoBehaviour
         // duplicate removes itself.
         if (GameObject.FindGameObjectsWithTag(tag).Length > 1)
         {
+            gameObject.SetActive(false);
             Destroy(gameObject);
         }
         DontDestroyOnLoad(gameObject);
@@ -38,6 +39,7 @@ public class GameManager : MonoBehaviour
         // The counters are reset after the load call. The scene loads on the next frame, so this
         // still happens before new items register.
         SwitchScene(0);
+        score = 0;
         currentCollectables = 0;
         mcGuffins = 0;
     }

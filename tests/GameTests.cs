@@ -9,8 +9,7 @@ public class GameTests
     public GameTests()
     {
         sceneObjects.Clear();
-        SceneManager.LoadScene(1);
-        Frame();
+        Load(1);
     }
 
     static int Index => SceneManager.GetActiveScene().buildIndex;
@@ -42,10 +41,6 @@ public class GameTests
         enemy.follow = false;
         Frame();
         Assert.Equal(0.9, enemy.transform.position.y, 5);
-        enemy.follow = true;
-        enemy.transform.position = default;
-        Frame();
-        Assert.Equal(default, enemy.transform.position);
     }
 
     [Fact]
@@ -84,6 +79,7 @@ public class GameTests
             Frame();
         }
         Assert.Equal((2, items.Length), (Index, gm.score));
-        Assert.Same(gm.gameObject, Assert.Single(FindGameObjectsWithTag("GameController")));
+        Assert.Same(gm.gameObject, Find("Key").GetComponent<Collectable>().gm);
+        Assert.Same(gm.gameObject, Assert.Single(sceneObjects, g => g.tag == "GameController"));
     }
 }

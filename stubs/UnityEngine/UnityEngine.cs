@@ -10,7 +10,7 @@ public enum Space { World }
 public class Object
 {
     public string name;
-    public static void Destroy(Object obj) => GameObject.sceneObjects.Remove((GameObject)obj);
+    public static void Destroy(Object obj) => ((GameObject)obj).destroyed = true;
     public static void DontDestroyOnLoad(Object target) => ((GameObject)target).keep = true;
 
     public static GameObject Instantiate(GameObject original, Transform parent)
@@ -34,7 +34,7 @@ public class GameObject : Object
     public List<Component> components = new();
     public Transform transform;
     public string tag;
-    public bool activeSelf = true, keep;
+    public bool activeSelf = true, keep, destroyed;
 
     public GameObject(string name)
     {
@@ -52,7 +52,7 @@ public class GameObject : Object
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public void SetActive(bool value) => activeSelf = value;
     public static GameObject Find(string name) => sceneObjects.Find(g => g.name == name);
-    public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+    public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).LastOrDefault();
     public static GameObject[] FindGameObjectsWithTag(string tag) => sceneObjects.Where(g => g.activeSelf && g.tag == tag).ToArray();
 
     public void SendMessage(string methodName, object value = null) => components.ForEach(c =>
